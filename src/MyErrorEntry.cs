@@ -14,8 +14,8 @@ public class MyErrorEntry
 	
 	public MyErrorEntry()
 	{
-		// Tick zero marks an entry whose Date attribute was never read.
-		Date=new DateTime(0);
+		// DateTime.MinValue marks an entry whose Date attribute was never read.
+		Date=DateTime.MinValue;
 		Message=string.Empty;
 		Trace=string.Empty;
 		Inner=string.Empty;
