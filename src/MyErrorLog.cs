@@ -17,8 +17,7 @@ public class MyErrorLog
 	public MyErrorEntry this[int i] 
 	{
 		get {
-				MyErrorEntry c= (MyErrorEntry)ListEntry[i];
-				return c;
+				return (MyErrorEntry)ListEntry[i];
 			}
 	}	
 	
@@ -51,22 +50,18 @@ public class MyErrorLog
 		{
 			try
 			{
-				string ts= TextFile.Read(n);
-				MarkupIn(ts);
+				MarkupIn(TextFile.Read(n));
 			}
 			catch
 			{
-				DateTime date= DateTime.Now;
-				string message= "Log truncated {Read failure}";
-				ListEntry.Add(new MyErrorEntry(date,message));
+				ListEntry.Add(new MyErrorEntry(DateTime.Now,"Log truncated {Read failure}"));
 			}
 		}
 	}
 	
 	public void FileWrite(string n)
 	{
-		string ts= MarkupOut();
-		TextFile.Write(n,ts);
+		TextFile.Write(n,MarkupOut());
 	}
 
 	public void Append(Exception err)
@@ -85,8 +80,7 @@ public class MyErrorLog
 		int n= ListEntry.Count;
 		for(int i= 0; i < n; i++)
 		{
-			MyErrorEntry item= (MyErrorEntry)ListEntry[i];
-			s+= item.MarkupOut();
+			s+= this[i].MarkupOut();
 		}
 		s+="</Log>\r\n";
 
@@ -124,9 +118,7 @@ public class MyErrorLog
 			}
 			catch
 			{
-				DateTime date= DateTime.Now;
-				string message= "Log truncated {Parse failure}";
-				ListEntry.Add(new MyErrorEntry(date,message));
+				ListEntry.Add(new MyErrorEntry(DateTime.Now,"Log truncated {Parse failure}"));
 			}
 
 		}
